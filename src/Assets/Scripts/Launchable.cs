@@ -52,9 +52,9 @@ public class Launchable : MonoBehaviour
             curBounces = 1;
             //Update the combo counter to 0 to show launched
             if (GetComponent<PlayerID>().Team != 1)
-                ComboManager.valOneMain = 0f;
+                ComboManager.set_valOneMain(0f);
             else
-                ComboManager.valTwoMain = 0f;
+                ComboManager.set_valTwoMain(0f);
         }
         //Stop the attack loop in the attackparent scripts
         AttackParent[] attacks = GetComponents<AttackParent>();
@@ -78,9 +78,9 @@ public class Launchable : MonoBehaviour
         curBounces += bounces;
         //Set new readings on the combo counter
         if (GetComponent<PlayerID>().Team != 1)
-            ComboManager.valOneAdd = curBounces - 1;
+            ComboManager.set_valOneAdd(curBounces - 1);
         else
-            ComboManager.valTwoAdd = curBounces - 1;
+            ComboManager.set_valTwoAdd(curBounces - 1);
     }
 
     //For other scripts to read if this script is launched
@@ -113,13 +113,13 @@ public class Launchable : MonoBehaviour
             //Adjust combo counter values depending on team
             if (GetComponent<PlayerID>().Team != 1)
             {
-                ComboManager.valOneAdd = curBounces - 1;
-                ComboManager.valOneMain += 1f;
+                ComboManager.set_valOneAdd(curBounces - 1);
+                ComboManager.set_valOneMain(ComboManager.get_valOneMain() + 1f);
             }
             else
             {
-                ComboManager.valTwoAdd = curBounces - 1;
-                ComboManager.valTwoMain += 1f;
+                ComboManager.set_valTwoAdd(curBounces - 1);
+                ComboManager.set_valTwoMain(ComboManager.get_valTwoMain() + 1f);
             }
             if (curBounces <= 0)
                 stopLaunch();
@@ -154,8 +154,8 @@ public class Launchable : MonoBehaviour
         GetComponent<HealthManager>().checkHP();
         //Set the combo meters to the negative meaning not launched
         if (GetComponent<PlayerID>().Team != 1)
-            ComboManager.valOneMain = -1f;
+            ComboManager.set_valOneMain(-1f);
         else
-            ComboManager.valTwoMain = -1f;
+            ComboManager.set_valTwoMain(-1f);
     }
 }
