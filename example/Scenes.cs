@@ -29,7 +29,7 @@ public static class Scenes
         FadeIn.AddComponent<DestroyOverTime>().vanishTime_seconds = 0.5f;
         comboEnd = Ui("Combo end");
         comboEnd.AddComponent<DestroyOverTime>().vanishTime_seconds = 1f;
-        Label("Combo", comboEnd);
+        Label("Combo count", comboEnd);
         hitbox = new GameObject("Hitbox");
         hitbox.AddComponent<HitBox>();
         hitbox.AddComponent<CircleCollider2D>();

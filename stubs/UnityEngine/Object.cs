@@ -49,7 +49,8 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform;
         internal List<Component> components = new List<Component>();
-        internal bool activeSelf = true, inScene, kept, destroyed;
+        public bool activeSelf { get; internal set; } = true;
+        internal bool inScene, kept, destroyed;
 
         //Made while the host builds a scene, it belongs to that scene; made at any
         //other time, it is a prefab the host holds: no messages, not found
