@@ -25,7 +25,7 @@ static class Program
         Host.Load("Match");
         while (clock < 600)
         {
-            GameObject[] players = GameObject.FindGameObjectsWithTag("Player").OrderBy(p => p.GetComponent<PlayerID>().Number).ToArray();
+            GameObject[] players = Scenes.Players();
             if (players.Length == 2)
             {
                 //Player one wins rounds one and three, player two round two

@@ -38,6 +38,12 @@ public static class Scenes
         Host.Scene("Match", Match);
     }
 
+    //The spawned players in number order
+    public static GameObject[] Players()
+    {
+        return GameObject.FindGameObjectsWithTag("Player").OrderBy(p => p.GetComponent<PlayerID>().Number).ToArray();
+    }
+
     public static AudioClip Clip(string name)
     {
         return new AudioClip { name = name, length = 0.3f };

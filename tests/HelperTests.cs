@@ -41,7 +41,7 @@ public class HelperTests
         Host.Step();
         Setup.Find<ButtonTutorial>("Tutorial button").Push(2);
         Host.Run(0.6f);
-        GameObject[] p = Setup.Players();
+        GameObject[] p = Scenes.Players();
         Assert.Equal(new[] { "Target(Clone)", "Ace(Clone)" }, p.Select(x => x.name));
         Assert.Equal(0.2f, Setup.Find<Text>("P1 text").color.a);
         Assert.Equal(1f, Setup.Find<Text>("P2 text").color.a);

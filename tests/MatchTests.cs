@@ -50,7 +50,7 @@ public class MatchTests
         Host.Run(2.2f);
         Assert.Equal("Round 2", Setup.Text("Round"));
 
-        p = Setup.Players();
+        p = Scenes.Players();
         Host.Run(1.1f);
         Host.Button("2_SelfDestruct", true);
         Host.Step();
@@ -90,7 +90,7 @@ public class MatchTests
         Assert.Equal(1, RoundCounter.WinsOne);
         Host.Run(2.2f);
 
-        p = Setup.Players();
+        p = Scenes.Players();
         Seconds(98);
         p[0].GetComponent<HealthManager>().Hurt(50);
         Seconds(3);

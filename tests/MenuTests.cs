@@ -185,6 +185,6 @@ public class MenuTests
         Assert.Same(Scenes.Ace, GameSettings.One_player);
         Assert.Same(Scenes.Duke, GameSettings.Two_player);
         Host.Run(0.6f);
-        Assert.Equal(new[] { "Ace(Clone)", "Duke(Clone)" }, Setup.Players().Select(p => p.name));
+        Assert.Equal(new[] { "Ace(Clone)", "Duke(Clone)" }, Scenes.Players().Select(p => p.name));
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -25,12 +24,7 @@ static class Setup
         GameSettings.One_player = one?.Invoke() ?? Scenes.Ace;
         GameSettings.Two_player = Scenes.Duke;
         Host.Load("Match");
-        return Players();
-    }
-
-    public static GameObject[] Players()
-    {
-        return GameObject.FindGameObjectsWithTag("Player").OrderBy(p => p.GetComponent<PlayerID>().Number).ToArray();
+        return Scenes.Players();
     }
 
     public static T Make<T>(string name = "Test") where T : Component, new()
