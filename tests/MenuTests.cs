@@ -89,6 +89,51 @@ public class MenuTests
         Assert.Same(own, cursor.GetComponent<Image>().sprite);
     }
 
+    //A button that counts its pushes, touched by the cursor in every physics step
+    class Counted : Button
+    {
+        public CustomCursor cursor;
+        public int pushes;
+
+        public override void FixedUpdate()
+        {
+            base.FixedUpdate();
+            Touch(cursor, this, "Stay");
+        }
+
+        public override void Push(int player)
+        {
+            pushes++;
+        }
+    }
+
+    [Fact]
+    public void ReleaseOverAButtonPushesItOnceHoweverManyPhysicsStepsSeeIt()
+    {
+        Counted button = null;
+        Setup.Load(() =>
+        {
+            Scenes.Managers();
+            button = Button<Counted>("Counted");
+            button.cursor = Cursor(1);
+        });
+        //Two physics steps in the release frame, one in the next
+        Host.Button("1_select", true);
+        Host.Step(0.02f);
+        Host.Button("1_select", false);
+        Host.Step(0.04f);
+        Host.Step(0.02f);
+        Assert.Equal(1, button.pushes);
+
+        //No physics step in the release frame: the next frame's step pushes
+        Host.Button("1_select", true);
+        Host.Step(0.02f);
+        Host.Button("1_select", false);
+        Host.Step(0.01f);
+        Host.Step(0.02f);
+        Assert.Equal(2, button.pushes);
+    }
+
     [Fact]
     public void StageButtonShowsItsPictureWhileHoveredAndFadesToItsScene()
     {

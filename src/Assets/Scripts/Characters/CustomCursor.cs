@@ -30,6 +30,7 @@ public class CustomCursor : MonoBehaviour
     Vector2 startScale;
     float startColRad;
     bool toPush = false;
+    bool pushed = false;
 
     bool frozen;
 
@@ -80,6 +81,7 @@ public class CustomCursor : MonoBehaviour
         }
 
         frozen = toFreeze;
+        pushed = false;
 
         GetComponent<CircleCollider2D>().enabled = !toFreeze;
     }
@@ -95,6 +97,7 @@ public class CustomCursor : MonoBehaviour
 
             if (Input.GetButtonDown(select))
             {
+                pushed = false;
                 transform.localScale = startScale * downScale;
                 GetComponent<CircleCollider2D>().radius = startColRad / downScale;
             }
@@ -143,7 +146,7 @@ public class CustomCursor : MonoBehaviour
             }
             
 
-            if (Input.GetButtonUp(select) || toPush)
+            if ((Input.GetButtonUp(select) || toPush) && !pushed)
             {
                 if(a_source.isPlaying == false)
                 {
@@ -152,6 +155,7 @@ public class CustomCursor : MonoBehaviour
                 }
 
                 other.GetComponent<Button>().Push(player);
+                pushed = true;
             }
         }
     }
