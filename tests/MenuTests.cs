@@ -117,20 +117,20 @@ public class MenuTests
             button = Button<Counted>("Counted");
             button.cursor = Cursor(1);
         });
+        //A press, a release frame of the given length, then a frame with one physics step
+        void Click(float releaseFrame)
+        {
+            Host.Button("1_select", true);
+            Host.Step(0.02f);
+            Host.Button("1_select", false);
+            Host.Step(releaseFrame);
+            Host.Step(0.02f);
+        }
         //Two physics steps in the release frame, one in the next
-        Host.Button("1_select", true);
-        Host.Step(0.02f);
-        Host.Button("1_select", false);
-        Host.Step(0.04f);
-        Host.Step(0.02f);
+        Click(0.04f);
         Assert.Equal(1, button.pushes);
-
         //No physics step in the release frame: the next frame's step pushes
-        Host.Button("1_select", true);
-        Host.Step(0.02f);
-        Host.Button("1_select", false);
-        Host.Step(0.01f);
-        Host.Step(0.02f);
+        Click(0.01f);
         Assert.Equal(2, button.pushes);
     }
 
