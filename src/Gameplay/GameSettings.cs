@@ -79,6 +79,6 @@ public class GameSettings : MonoBehaviour
         player.GetComponent<PlayerID>().Team = team;
         player.GetComponent<PlayerStates>().winCount = winCount;
 
-        return (GameObject)Instantiate(player);
+        return Instantiate(player);
     }
 }

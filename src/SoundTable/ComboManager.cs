@@ -106,7 +106,7 @@ public class ComboManager : MonoBehaviour
             }
             txts[0].text = (comboEndval - 1).ToString();
             Destroy(createdCombo);
-            createdCombo = (GameObject)Instantiate(comboEnd);
+            createdCombo = Instantiate(comboEnd);
             createdCombo.GetComponent<RectTransform>().SetParent(GameObject.FindGameObjectWithTag("Canvas").transform);
             createdCombo.GetComponent<RectTransform>().offsetMax = Vector2.zero;
             createdCombo.GetComponent<RectTransform>().offsetMin = Vector2.zero;
