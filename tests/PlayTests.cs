@@ -155,7 +155,10 @@ public class PlayTests
         Host.Step();
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(3f, cam.orthographicSize);
-        Host.Run(0.35f);
+        Host.Step(0.1f);
+        Host.Step(0.1f);
+        Assert.Equal(3 + 0.3f * 0.2f, cam.orthographicSize, 4);
+        Host.Run(0.15f);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5f, cam.orthographicSize);
 

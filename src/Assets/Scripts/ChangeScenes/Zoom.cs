@@ -67,7 +67,7 @@ public class Zoom : MonoBehaviour
             }
             else
             {
-                myCam.orthographicSize += curPanPauseOutRate * elapsedTime;
+                myCam.orthographicSize = curPanPauseZoom + curPanPauseOutRate * elapsedTime;
             }
         }
 	}
